@@ -11,7 +11,7 @@ public class Movie : MonoBehaviour
     void Start()
     {
         // Playback time in seconds at which the application quits.
-        time = 16.34000015258789;
+        time = 16.34f;
     }
 
     // Update is called once per frame
